@@ -1,0 +1,6 @@
+namespace Agilent.B1500.Instrumentation.Configuration.ServiceInterface
+{
+   public interface IConfigurationServiceProvider
+   {
+   }
+}

@@ -1,0 +1,6 @@
+namespace Agilent.B1500.DialogboxInterface.ServiceInterface
+{
+   public interface IDialogboxServiceProvider
+   {
+   }
+}

@@ -1,0 +1,6 @@
+namespace Agilent.B1500.Logging.ServiceInterface
+{
+   public interface ILoggingServiceProvider
+   {
+   }
+}

@@ -1,0 +1,6 @@
+namespace Agilent.B1500.Test.Bench.ServiceInterface
+{
+   public interface ITestBenchServiceProvider
+   {
+   }
+}

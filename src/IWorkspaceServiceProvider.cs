@@ -1,0 +1,6 @@
+namespace Agilent.B1500.Workspace.ServiceInterface
+{
+   public interface IWorkspaceServiceProvider
+   {
+   }
+}
