@@ -131,6 +131,7 @@ namespace Agilent.B1500.Session.ServiceInterface
             BinaryServerFormatterSinkProvider category = new BinaryServerFormatterSinkProvider();
             category.TypeFilterLevel = TypeFilterLevel.Full;
             IDictionary ht = new Hashtable();
+            ht["portName"] = Guid.NewGuid().ToString();
             channel = new IpcChannel(ht, null, category);
             ChannelServices.RegisterChannel(channel, false);
             session = (ISessionServer)Activator.GetObject(typeof(ISessionServer), this.url);
