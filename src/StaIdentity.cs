@@ -8,17 +8,9 @@ namespace Agilent.B1500.Security
    {
       public StaIdentity(WindowsIdentity identity)
       {
-         this.name = identity.Name;
+         this.Name = identity.Name;
       }
 
-      public string Name
-      {
-         get
-         {
-            return this.name;
-         }
-      }
-
-      private readonly string name;
+      public string Name { get; }
    }
 }

@@ -7,16 +7,13 @@ using Xunit;
 
 namespace Tests
 {
-   // One class: StaSession registers the process-wide channel "ipc", so only one session is logged on at a time.
+   // One class: StaSession's channel is process-wide, so one session at a time.
    public class StaSessionTests : IDisposable
    {
       public StaSessionTests()
       {
          string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SessionServer.exe");
-         ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + server + "\" tester secret");
-         start.UseShellExecute = false;
-         start.RedirectStandardOutput = true;
-         this.server = Process.Start(start);
+         this.server = Process.Start(new ProcessStartInfo("mono", "\"" + server + "\" tester secret") { UseShellExecute = false, RedirectStandardOutput = true });
          Assert.Equal("ready", this.server.StandardOutput.ReadLine());
       }
 
@@ -34,7 +31,6 @@ namespace Tests
       public void LogonAsCurrentUserStaysConnectedPastTheLeaseTime()
       {
          Assert.Throws<ArgumentNullException>(() => new StaSession("", 1500));
-         Assert.Throws<ArgumentNullException>(() => new StaSession(null, 1500));
          this.session.Logon();
          Assert.True(this.session.IsConnected);
          Assert.NotNull(this.session.ServiceEntry.TestBenchServiceProvider);

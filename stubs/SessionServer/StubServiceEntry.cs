@@ -1,4 +1,4 @@
-// Part of the stand-in session server: one session's service entry, whose short lease only a sponsor keeps alive.
+// Stand-in session server: a session's service entry, with a short lease that only a sponsor keeps alive.
 using System;
 using System.Runtime.Remoting.Lifetime;
 using Agilent.B1500.Logging.ServiceInterface;
@@ -20,53 +20,12 @@ namespace Stubs
          return lease;
       }
 
-      public ILoggingServiceProvider LoggingServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
-
-      public IWorkspaceServiceProvider WorkspaceServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
-
-      public IConfigurationServiceProvider ConfigurationServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
-
-      public ITestBenchServiceProvider TestBenchServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
-
-      public IDialogboxServiceProvider DialogboxServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
-
-      public ICalibLoggingServiceProvider CalibLoggingServiceProvider
-      {
-         get
-         {
-            return this.provider;
-         }
-      }
+      public ILoggingServiceProvider LoggingServiceProvider => this.provider;
+      public IWorkspaceServiceProvider WorkspaceServiceProvider => this.provider;
+      public IConfigurationServiceProvider ConfigurationServiceProvider => this.provider;
+      public ITestBenchServiceProvider TestBenchServiceProvider => this.provider;
+      public IDialogboxServiceProvider DialogboxServiceProvider => this.provider;
+      public ICalibLoggingServiceProvider CalibLoggingServiceProvider => this.provider;
 
       private readonly StubServiceProvider provider = new StubServiceProvider();
    }

@@ -1,4 +1,4 @@
-// Part of the stand-in session server: the providers that a service entry hands out, with no members of their own.
+// Stand-in session server: the providers that a service entry hands out.
 using System;
 using Agilent.B1500.Logging.ServiceInterface;
 using Agilent.B1500.Workspace.ServiceInterface;

@@ -1,8 +1,7 @@
-// A stand-in for the measurement service's session server, which commands instruments and is not rebuilt here:
-// it keeps a table of sessions, one service entry a cookie, on the IPC port that StaSession calls.
+// Stand-in for the measurement service's session server, which commands instruments and is not rebuilt here.
 using System;
 using System.Collections;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -58,40 +57,30 @@ namespace Stubs
 
       public void Logoff(int cookie)
       {
-         lock (this.entries)
-         {
-            this.entries.Remove(cookie);
-         }
+         this.entries.TryRemove(cookie, out _);
          Console.WriteLine("logoff " + cookie);
       }
 
       public IServiceEntry GetServiceEntry(int cookie)
       {
-         lock (this.entries)
+         if (!this.entries.TryGetValue(cookie, out StubServiceEntry entry))
          {
-            StubServiceEntry entry;
-            if (!this.entries.TryGetValue(cookie, out entry))
-            {
-               throw new ArgumentException("No session for cookie " + cookie);
-            }
-            return entry;
+            throw new ArgumentException("No session for cookie " + cookie);
          }
+         return entry;
       }
 
       private int addEntry(string name)
       {
-         lock (this.entries)
-         {
-            int cookie = ++this.lastCookie;
-            this.entries[cookie] = new StubServiceEntry();
-            Console.WriteLine("logon " + name + " " + cookie);
-            return cookie;
-         }
+         int cookie = Interlocked.Increment(ref this.lastCookie);
+         this.entries[cookie] = new StubServiceEntry();
+         Console.WriteLine("logon " + name + " " + cookie);
+         return cookie;
       }
 
       private readonly string userName;
       private readonly string password;
-      private readonly Dictionary<int, StubServiceEntry> entries = new Dictionary<int, StubServiceEntry>();
+      private readonly ConcurrentDictionary<int, StubServiceEntry> entries = new ConcurrentDictionary<int, StubServiceEntry>();
       private int lastCookie;
    }
 }
