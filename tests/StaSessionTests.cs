@@ -12,7 +12,7 @@ namespace Tests
    {
       public StaSessionTests()
       {
-         string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SessionServer.exe");
+         string server = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "SessionServer.exe");
          this.server = Process.Start(new ProcessStartInfo("mono", "\"" + server + "\" tester secret") { UseShellExecute = false, RedirectStandardOutput = true });
          Assert.Equal("ready", this.server.StandardOutput.ReadLine());
       }
