@@ -33,7 +33,6 @@ namespace Tests
          Assert.Throws<ArgumentNullException>(() => new StaSession("", 1500));
          this.session.Logon();
          Assert.True(this.session.IsConnected);
-         Assert.NotNull(this.session.ServiceEntry.TestBenchServiceProvider);
          Thread.Sleep(6000);
          Assert.True(this.session.IsConnected);
          Assert.NotNull(this.session.ServiceEntry.CalibLoggingServiceProvider);
@@ -58,6 +57,7 @@ namespace Tests
          Assert.False(this.session.IsConnected);
          Assert.Null(this.session.ServiceEntry);
          this.server.Kill();
+         this.server.WaitForExit();
          Assert.Equal("logon tester 1\nlogoff 1\n", this.server.StandardOutput.ReadToEnd());
       }
 

@@ -1,4 +1,4 @@
-// Stand-in session server: a session's service entry, with a short lease that only a sponsor keeps alive.
+// Stand-in session server: a session's service entry; only a sponsor keeps its short lease alive.
 using System;
 using System.Runtime.Remoting.Lifetime;
 using Agilent.B1500.Logging.ServiceInterface;

@@ -1,4 +1,4 @@
-// Stand-in session server: the providers that a service entry hands out.
+// Stand-in session server: the providers a service entry hands out.
 using System;
 using Agilent.B1500.Logging.ServiceInterface;
 using Agilent.B1500.Workspace.ServiceInterface;
