@@ -19,13 +19,13 @@ namespace Stubs
       public static void Main(string[] args)
       {
          LifetimeServices.LeaseManagerPollTime = TimeSpan.FromSeconds(1);
-         string url = (string)typeof(StaSession).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new StaSession());
+         string[] address = ((string)typeof(StaSession).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new StaSession())).Split('/');
          BinaryServerFormatterSinkProvider provider = new BinaryServerFormatterSinkProvider();
          provider.TypeFilterLevel = TypeFilterLevel.Full;
          IDictionary properties = new Hashtable();
-         properties["portName"] = url.Split('/')[2];
+         properties["portName"] = address[2];
          ChannelServices.RegisterChannel(new IpcChannel(properties, null, provider), false);
-         RemotingServices.Marshal(new StubSessionServer(args[0], args[1]), url.Split('/')[3]);
+         RemotingServices.Marshal(new StubSessionServer(args[0], args[1]), address[3]);
          Console.WriteLine("ready");
          Thread.Sleep(Timeout.Infinite);
       }
