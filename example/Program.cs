@@ -25,10 +25,7 @@ namespace Example
             return 1;
          }
          Console.WriteLine("IsConnected: " + session.IsConnected);
-         IServiceEntry entry = session.ServiceEntry;
-         Console.WriteLine("Providers handed: Logging {0}, Workspace {1}, Configuration {2}, TestBench {3}, Dialogbox {4}, CalibLogging {5}",
-            entry.LoggingServiceProvider != null, entry.WorkspaceServiceProvider != null, entry.ConfigurationServiceProvider != null,
-            entry.TestBenchServiceProvider != null, entry.DialogboxServiceProvider != null, entry.CalibLoggingServiceProvider != null);
+         Console.WriteLine("Service entry handed: " + session.ServiceEntry);
          session.Logoff();
          Console.WriteLine("IsConnected: " + session.IsConnected);
          return 0;

@@ -81,6 +81,7 @@ namespace Agilent.B1500.Session.ServiceInterface
 
       public void Logon()
       {
+         Logoff();
          connectSession();
          try
          {
@@ -92,11 +93,20 @@ namespace Agilent.B1500.Session.ServiceInterface
             disconnectSession();
             throw;
          }
-         connectService();
+         try
+         {
+            connectService();
+         }
+         catch
+         {
+            Logoff();
+            throw;
+         }
       }
 
       public void Logon(string userName, string password)
       {
+         Logoff();
          connectSession();
          try
          {
@@ -107,7 +117,15 @@ namespace Agilent.B1500.Session.ServiceInterface
             disconnectSession();
             throw;
          }
-         connectService();
+         try
+         {
+            connectService();
+         }
+         catch
+         {
+            Logoff();
+            throw;
+         }
       }
 
       public void Logoff()

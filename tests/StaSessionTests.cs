@@ -53,12 +53,13 @@ namespace Tests
       public void LogoffEndsTheSessionOnBothSides()
       {
          this.session.Logon("tester", "secret");
+         this.session.Logon("tester", "secret");
          this.session.Logoff();
          Assert.False(this.session.IsConnected);
          Assert.Null(this.session.ServiceEntry);
          this.server.Kill();
          this.server.WaitForExit();
-         Assert.Equal("logon tester 1\nlogoff 1\n", this.server.StandardOutput.ReadToEnd());
+         Assert.Equal("logon tester 1\nlogoff 1\nlogon tester 2\nlogoff 2\n", this.server.StandardOutput.ReadToEnd());
       }
 
       [Fact]
