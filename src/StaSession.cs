@@ -146,11 +146,11 @@ namespace Agilent.B1500.Session.ServiceInterface
       {
          if (session == null)
          {
-            BinaryServerFormatterSinkProvider category = new BinaryServerFormatterSinkProvider();
-            category.TypeFilterLevel = TypeFilterLevel.Full;
+            BinaryServerFormatterSinkProvider provider = new BinaryServerFormatterSinkProvider();
+            provider.TypeFilterLevel = TypeFilterLevel.Full;
             IDictionary ht = new Hashtable();
             ht["portName"] = Guid.NewGuid().ToString();
-            channel = new IpcChannel(ht, null, category);
+            channel = new IpcChannel(ht, null, provider);
             ChannelServices.RegisterChannel(channel, false);
             session = (ISessionServer)Activator.GetObject(typeof(ISessionServer), this.url);
          }
