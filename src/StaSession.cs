@@ -204,7 +204,7 @@ namespace Agilent.B1500.Session.ServiceInterface
          if (service == null)
          {
             IServiceEntry serviceEntry = session.GetServiceEntry(cookie);
-            ILease newLease = (ILease)RemotingServices.GetLifetimeService((MarshalByRefObject)(object)serviceEntry);
+            ILease newLease = (ILease)RemotingServices.GetLifetimeService((MarshalByRefObject)serviceEntry);
             SessionSponsor newSponsor = new SessionSponsor();
             newLease.Register(newSponsor);
             service = serviceEntry;
